@@ -1,0 +1,17 @@
+using UnityEngine;
+public class TestLookat : MonoBehaviour
+{
+    public Transform TargetLook;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Runs every frame so the object keeps facing a moving target.
+        transform.LookAt(TargetLook);
+    }
+}
