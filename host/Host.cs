@@ -64,7 +64,7 @@ public class Host
 		}
 		var args = words.Length == 2 && int.TryParse(words[1], out var n) ? new object[] { n } : new object[0];
 		foreach (var c in Engine.objects.SelectMany(g => g.components).Reverse().ToList()) {
-			var button = words.Length == args.Length + 1 ? c.GetType().GetMethod(words[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly, null, args.Select(a => a.GetType()).ToArray(), null) : null;
+			var button = words.Length == args.Length + 1 ? c.GetType().GetMethod(words[0], BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.DeclaredOnly, null, args.Select(a => a.GetType()).ToArray(), null) : null;
 			if (button != null) {
 				Engine.Invoke(c, button, args);
 				Engine.Step(0);
@@ -154,6 +154,8 @@ public class Host
 			Fill(map, "StartPopUp -watchvideoPopup -noEnoughCash petrolObj -pausePage -outoffuelPage -TargetPopUp -helpPopup help1 -help2 TargetTitleText TargetText -lowFuel -MiniMapObj");
 			map.petrolObj.AddComponent<petrolvalue>().petrolBar = Obj("petrolBar").AddComponent<Image>();
 			map.MapScript = map.MiniMapObj.AddComponent<bl_MiniMap>();
+			for (var i = 1; i <= 15; i++)
+				Obj("level" + i).AddComponent<levelTrigger>().Level = i;
 			break;
 		case "CityTheme":
 		case "ForestTheme":

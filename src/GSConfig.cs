@@ -54,8 +54,16 @@ public class GSConfig : MonoBehaviour {
 		
 	}
 	
+	void OnEnable ()
+	{
+		Prime31.GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+		Prime31.GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+	}
+	
 	void OnDisable ()
 	{
+		Prime31.GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+		Prime31.GPGManager.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
 	}
 
 	void authenticationSucceededEvent (string param)

@@ -43,7 +43,7 @@ public class Levelselection : MonoBehaviour
         GameObject RandomPlayerObj = PlayerAllPos[value];
 
         //Spawning Car With Random Position
-        Car = Instantiate(Playercars[PlayerPrefs.GetInt("SelectedCar")], RandomPlayerObj.transform.position, RandomPlayerObj.transform.localRotation);
+        Car = Instantiate(Playercars[PlayerPrefs.GetInt("SelectedCar") - 1], RandomPlayerObj.transform.position, RandomPlayerObj.transform.localRotation);
         // Sets drag and control on the new car whatever values its prefab holds.
         unfreezeCar();
 

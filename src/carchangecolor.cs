@@ -38,6 +38,7 @@ public class carchangecolor : MonoBehaviour {
 			Destroy(this);
 		}
 		DontDestroyOnLoad(this);
+		PlayerPrefs.SetInt ("CarStatus1", 1);
 		cashtext.text  = PlayerPrefs.GetInt ("TotalCash").ToString ();
 		// Car 1 is never locked. Cars n = 2..5 unlock when CarStatus{n} is 1 and use Locks[n-1],
 		// so Locks needs at least 5 entries.
@@ -94,6 +95,12 @@ public class carchangecolor : MonoBehaviour {
 			Application.LoadLevel ("Themeselction");
 		}
 		
+	}
+	public void SelectCar(int CarNum)
+	{
+		// CarNum is 1-based, like BuyCar.
+		PlayerPrefs.SetInt ("SelectedCar", CarNum);
+		CheckLocks ();
 	}
 	public void BuyCar(int CarNum)
 	{

@@ -19,4 +19,16 @@ public class MenuTests
 		Assert.Equal(new int[18], PlayerPrefsX.GetIntArray("objCollectedCount"));
 	}
 
+
+	[Fact]
+	public void AchievementsAndLeaderboardWhenSignedIn()
+	{
+		if (Run.Elsewhere(this))
+			return;
+		Run.Start();
+		Assert.True(GSConfig.isSignG);
+		Run.Do("Ach", "lB");
+		Assert.True(Run.Printed("achievements: "));
+		Assert.True(Run.Printed("leaderboard: YOUR_LEADERBOARD_ID"));
+	}
 }

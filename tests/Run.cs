@@ -14,6 +14,7 @@ using Xunit;
 static class Run
 {
 	public static StringWriter Output;
+	public static Host host;
 
 	/// <summary>
 	/// Runs the calling test again in a fresh load of the game, as when the app starts on a phone,
@@ -40,17 +41,25 @@ static class Run
 	}
 
 	/// <summary>Empties PlayerPrefs but for the given ones, and starts the host at the scene.</summary>
-	public static Host Start(string scene = "menu", params (string key, int value)[] prefs)
+	public static void Start(string scene = "menu", params (string key, int value)[] prefs)
 	{
 		PlayerPrefs.DeleteAll();
 		foreach (var (key, value) in prefs)
 			PlayerPrefs.SetInt(key, value);
 		Output = new StringWriter();
 		Console.SetOut(Output);
-		var host = new Host();
+		host = new Host();
 		host.Start(scene);
-		return host;
 	}
+
+	/// <summary>Types the lines into the host, one by one.</summary>
+	public static void Do(params string[] lines)
+	{
+		foreach (var line in lines)
+			host.Do(line);
+	}
+
+	public static bool Shown(string name) => host.Find(name).activeSelf;
 
 	public static bool Printed(string line) => Output.ToString().Split(Environment.NewLine).Contains(line);
 }
