@@ -61,5 +61,6 @@ static class Run
 
 	public static bool Shown(string name) => host.Find(name).activeSelf;
 
-	public static bool Printed(string line) => Output.ToString().Split(Environment.NewLine).Contains(line);
+	/// <summary>What the game has printed so far.</summary>
+	public static string[] Lines => Output.ToString().Split(Environment.NewLine);
 }
