@@ -56,14 +56,14 @@ public class Host
 				var visitor = new GameObject(words[2]) { tag = words[2] };
 				var collider = visitor.AddComponent<Collider>();
 				foreach (var c in target.components.ToList())
-					Engine.Invoke(c, c.GetType().GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), new object[] { collider });
+					Engine.Call(c, "OnTriggerEnter", collider);
 				UnityEngine.Object.Destroy(visitor);
 			}
 			Engine.Step(0);
 			return;
 		}
 		var args = words.Length == 2 && int.TryParse(words[1], out var n) ? new object[] { n } : new object[0];
-		foreach (var c in Engine.objects.SelectMany(g => g.components).Reverse().ToList()) {
+		foreach (var c in Enumerable.Reverse(Engine.Running())) {
 			var button = words.Length == args.Length + 1 ? c.GetType().GetMethod(words[0], BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.DeclaredOnly, null, args.Select(a => a.GetType()).ToArray(), null) : null;
 			if (button != null) {
 				Engine.Invoke(c, button, args);

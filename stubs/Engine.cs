@@ -37,7 +37,8 @@ namespace UnityEngine
 			}
 		}
 
-		static List<Component> Running() => objects.SelectMany(g => g.components).ToList();
+		/// <summary>Every component of the scene's objects, kept ones too.</summary>
+		public static List<Component> Running() => objects.SelectMany(g => g.components).ToList();
 		static bool Runs(Component c) => c && c.gameObject && c.awake && c.gameObject.activeSelf;
 
 		static void Load()
@@ -72,8 +73,9 @@ namespace UnityEngine
 				Call(c, "OnDisable");
 		}
 
-		static void Call(Component c, string method) =>
-			Invoke(c, c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), null);
+		/// <summary>Calls a script's message method, private or not, where the script has one.</summary>
+		public static void Call(Component c, string method, params object[] args) =>
+			Invoke(c, c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), args);
 
 		/// <summary>Calls a script's method; an exception is logged and the game goes on, as in Unity.</summary>
 		public static void Invoke(object target, MethodInfo method, object[] args)
