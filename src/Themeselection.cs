@@ -81,6 +81,7 @@ public class Themeselection : MonoBehaviour
 				print("lockd");
 				// Both locked themes open the purchase for SKU index 7.
 				GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[7]);
+				return;
 			}
 		} else {
 			if(PlayerPrefs.GetInt("UnlockedLevels") >= 10)
@@ -92,6 +93,7 @@ public class Themeselection : MonoBehaviour
 			{
 				print("lockd");
 				GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[7]);
+				return;
 			}
 		}
 		PlayerPrefs.SetInt ("SelectedTheme", TNum);

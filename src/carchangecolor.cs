@@ -34,10 +34,10 @@ public class carchangecolor : MonoBehaviour {
 	void Start () {
 		if (!instance) {
 			instance = this;
+			DontDestroyOnLoad(this);
 		} else {
 			Destroy(this);
 		}
-		DontDestroyOnLoad(this);
 		PlayerPrefs.SetInt ("CarStatus1", 1);
 		cashtext.text  = PlayerPrefs.GetInt ("TotalCash").ToString ();
 		// Car 1 is never locked. Cars n = 2..5 unlock when CarStatus{n} is 1 and use Locks[n-1],

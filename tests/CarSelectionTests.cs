@@ -71,6 +71,8 @@ public class CarSelectionTests
 		Assert.Equal((1, 0), (PlayerPrefs.GetInt("CarStatus1"), PlayerPrefs.GetInt("CarStatus4", -1)));
 		Run.Do("back");
 		Assert.Equal("menu", Engine.scene);
+		Run.Do("playbtn", "back");
+		Assert.Single(Engine.objects, g => g.name == "CarBody");
 	}
 
 	[Fact]
